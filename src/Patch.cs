@@ -29,7 +29,7 @@ namespace DontDropWeapon
         static void Prefix()
         {
             // One global flag for all pawns: set when any pawn goes down, cleared when any pawn
-            // gets up.
+            // gets up; DontDrop also checks that the dropping pawn is itself downed.
             Main.Downed = true;
         }
     }
@@ -48,11 +48,11 @@ namespace DontDropWeapon
     class DontDrop
     {
         [HarmonyPrefix]
-        static bool Prefix()
+        static bool Prefix(Pawn __instance)
         {
             // Skipping the original (returning false) only when downed and not becoming a
             // prisoner; during capture the normal drop and forbid still runs.
-            bool keepinwep = Main.Downed && !Main.IsPrisoner;
+            bool keepinwep = Main.Downed && __instance.Downed && !Main.IsPrisoner;
             return !keepinwep;
         }
     }

@@ -15,14 +15,16 @@ namespace Verse
             guest = new RimWorld.Pawn_GuestTracker { pawn = this };
         }
 
+        public bool Downed => health.Downed;
         public void DropAndForbidEverything() => equipment.DropAllEquipment(true);
     }
 
     public class Pawn_HealthTracker
     {
         public Pawn pawn;
-        public void MakeDowned() => pawn.DropAndForbidEverything();
-        public void MakeUndowned() { }
+        public bool Downed;
+        public void MakeDowned() { Downed = true; pawn.DropAndForbidEverything(); }
+        public void MakeUndowned() => Downed = false;
     }
 
     public class Pawn_EquipmentTracker

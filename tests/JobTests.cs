@@ -13,6 +13,9 @@ public class JobTests
         var pawn = new Pawn();
         pawn.health.MakeDowned();
         Assert.True(pawn.equipment.Held);
+        var standing = new Pawn();
+        standing.DropAndForbidEverything();
+        Assert.False(standing.equipment.Held);
         pawn.health.MakeUndowned();
         pawn.DropAndForbidEverything();
         Assert.False(pawn.equipment.Held);
