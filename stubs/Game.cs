@@ -1,4 +1,4 @@
-// Stand-in for the game, a host not rebuilt here: only the members the mod patches.
+// Stand-in for the game, a host not rebuilt here: only the members the mod names.
 namespace Verse
 {
     public class StaticConstructorOnStartup : System.Attribute { }
@@ -15,16 +15,15 @@ namespace Verse
             guest = new RimWorld.Pawn_GuestTracker { pawn = this };
         }
 
-        public bool Downed => health.Downed;
+        public bool Downed;
         public void DropAndForbidEverything() => equipment.DropAllEquipment(true);
     }
 
     public class Pawn_HealthTracker
     {
         public Pawn pawn;
-        public bool Downed;
-        public void MakeDowned() { Downed = true; pawn.DropAndForbidEverything(); }
-        public void MakeUndowned() => Downed = false;
+        public void MakeDowned() { pawn.Downed = true; pawn.DropAndForbidEverything(); }
+        public void MakeUndowned() => pawn.Downed = false;
     }
 
     public class Pawn_EquipmentTracker
