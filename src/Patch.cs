@@ -83,8 +83,7 @@ namespace DontDropWeapon
         static void Prefix(ref bool forbid)
         {
             // Gear dropped during capture stays unforbidden and usable.
-            bool dontForbid = Main.IsPrisoner;
-            if (dontForbid)
+            if (Main.IsPrisoner)
                 forbid = false;
         }
 
