@@ -32,11 +32,8 @@ namespace Verse
 
         public void DropAllEquipment(bool forbid)
         {
-            if (Held)
-            {
-                Held = false;
-                Forbidden = forbid;
-            }
+            Held = false;
+            Forbidden = forbid;
         }
     }
 }
